@@ -175,8 +175,8 @@ namespace Shared.Tests
         [Fact]
         public void MatchesPermissionMatchesExactValuesOnly()
         {
-            Assert.True(UserPermissions.COACH.MatchesPermission(UserPermissions.USER, UserPermissions.COACH));
-            Assert.False(UserPermissions.COACH.MatchesPermission(UserPermissions.ADMIN));
+            Assert.True(UserPermissions.COACH.MatchesPermission(UserPermissions.ADMIN, UserPermissions.COACH));
+            Assert.False(UserPermissions.COACH.MatchesPermission(UserPermissions.USER, UserPermissions.ADMIN));
             Assert.False(UserPermissions.ADMIN.MatchesPermission());
         }
 
