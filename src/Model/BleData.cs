@@ -21,7 +21,7 @@ namespace Shared.Model
         {
             // The lower bound matters because a negative index would throw
             // IndexOutOfRangeException.
-            if (hrv >= 0 && hrv < 50)
+            if (hrv >= 0 && hrv < scale.Length)
             {
                 return scale[hrv];
             }
