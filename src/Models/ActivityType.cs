@@ -13,17 +13,15 @@ namespace Shared.Models
         {
             Type enumType = typeof(ActivityTypes);
 
-            var name = Enum.GetName(typeof(ActivityTypes), activityType);
+            var name = Enum.GetName(enumType, activityType);
             if (name == null)
                 return "Other";
 
             var memInfo = enumType.GetMember(name);
-            // Every ActivityTypes member carries a Description, so classAttrs[0] exists. A new
+            // Every ActivityTypes member carries a Description, so attributes[0] exists. A new
             // member added without one would make this cast throw.
-            var classAttrs = memInfo[0].GetCustomAttributes(typeof(DescriptionAttribute), false);
-            var displayName = ((DescriptionAttribute)classAttrs[0]).Description;
-
-            return displayName;
+            var attributes = memInfo[0].GetCustomAttributes(typeof(DescriptionAttribute), false);
+            return ((DescriptionAttribute)attributes[0]).Description;
         }
     }
 }
