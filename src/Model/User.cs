@@ -27,7 +27,6 @@ namespace Shared.Model
             var lastActivity = model
                 .Activities
                 .Where(t => t.UserId == this.Id)
-                .Select(ep => ep)
                 .OrderByDescending(t => t.DateCreated)
                 .Take(1)
                 .FirstOrDefault();
